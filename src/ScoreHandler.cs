@@ -1,0 +1,104 @@
+using UnityEngine;
+
+//This class calculates the Total score by taking Distance travel in view port multiply  by score multplier
+//Score multplier increases as time passing
+public class ScoreHandler : MonoBehaviour {
+
+
+    public Transform _Car;
+    public GUIText _DistanceTravelText;
+
+    //Distance trvel by player
+    private float mfDistanceTravel;
+    private float mfStartPosition;
+    private float mfPrevPosition;
+    private float mfCheckPoint;
+
+
+
+    //Score Multplier
+    private float mfMaxScoreMultplier = 1f;
+    private float mfCurScoreMultplier = 1f;
+    private float mfMultplierDistance = 100f;
+    //Running time for Max MUltplier
+    private float mfTimeForMinToMax;
+    private float mfSpeed;
+
+    
+    //player score
+    private int miScore = 0;
+
+
+    public float DistanceTravel { 
+        get {
+            return mfDistanceTravel;
+        }
+    }
+    private CarController mScrCarControllerInstance;
+
+
+    private static ScoreHandler mScrScoreHandler = null;
+
+    /// <summary>
+    /// Only the first assigned instance is kept; later assignments are ignored.
+    /// </summary>
+    public static ScoreHandler Instance {
+        get {
+            return mScrScoreHandler;
+        }
+        set {
+            if (mScrScoreHandler == null)
+            {
+                mScrScoreHandler = value;
+            }
+        }
+    }
+
+
+    void Start () {
+        // Replaces any inspector value, so this script must sit on the car itself.
+        _Car = this.transform;
+        mfStartPosition = _Car.position.x;
+        //firat PrevPos is Start Pos
+        mfPrevPosition = mfStartPosition;
+        mScrCarControllerInstance = CarController.Inctance;
+        mfSpeed = 1 / mfTimeForMinToMax;
+    }
+
+
+    void Update () {
+        //don't do any thing when game is pause
+        if (DataHandler.GamePause){
+            return;
+        }
+        //calculate Score Multplier
+        mfCurScoreMultplier = (int)Mathf.MoveTowards(mfCurScoreMultplier, mfMaxScoreMultplier, mfSpeed *  Time.deltaTime);
+        DistanceCalculater();
+    }
+
+    ///Calculate Distance travel automaticaly in view port
+    void DistanceCalculater() {
+        // Score only moves while the car is at or past its furthest x; reversing leaves it
+        // unchanged. Distance is measured from the start, so driving back over ground is not
+        // counted twice. Example: start 10, x 60, multiplier 1 gives 50.
+        if (mfPrevPosition <= _Car.position.x) {
+            mfDistanceTravel = _Car.position.x - mfStartPosition;
+            mfPrevPosition = _Car.position.x;
+            miScore = (int)(mfDistanceTravel * mfCurScoreMultplier) ;
+
+            if (PlayAreaManager.Instance != null){
+                PlayAreaManager.Instance.UpdateScore(miScore, false);
+            }
+        }
+    }
+    /// <summary>
+    /// Distance restarts from the car's current x; the shown total updates on the next forward
+    /// move.
+    /// </summary>
+    public void ResetScore(){
+        //Reset dist variable
+        mfStartPosition = _Car.position.x;
+        mfPrevPosition = mfStartPosition;
+        mfCurScoreMultplier = 1;
+    }
+}
