@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class CarController : MonoBehaviour {
+
+	private static CarController mScrCarControllerInstance = null;
+
+	public static CarController Inctance {
+		get {
+			return mScrCarControllerInstance;
+		}
+	}
+
+	// Set before any Start runs, so the handlers find it there.
+	void Awake () {
+		mScrCarControllerInstance = this;
+	}
+}
