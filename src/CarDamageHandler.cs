@@ -46,7 +46,7 @@ public class CarDamageHandler : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		mScrCarControllerInstance = CarController.Inctance;
-	
+		mfDamageFactor = mfResistanceFactor;
 	}
 
 	void OnTriggerEnter(Collider other)  {

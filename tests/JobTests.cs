@@ -98,4 +98,26 @@ public class JobTests {
 		wheel.gameObject.SendMessage("Update");
 		Assert.Equal(0.3f, wheel.transform.position.y, 3);
 	}
+
+	[Fact]
+	public void HitsLowerHealthOncePerTenthOfASecondAndEndTheRunAtZero() {
+		GameObject truck = Add<CarDamageHandler>("truck").gameObject;
+		BoxCollider rock = Add<BoxCollider>("rock");
+		truck.SendMessage("Start");
+
+		truck.SendMessage("OnTriggerEnter", rock);
+		Time.Advance(0.05f);
+		truck.SendMessage("OnTriggerEnter", rock);
+		Assert.Equal(0.95f, DataHandler.TruckHealth, 4);
+
+		Time.Advance(0.06f);
+		truck.SendMessage("OnTriggerEnter", rock);
+		Assert.Equal(0.9f, DataHandler.TruckHealth, 4);
+
+		DataHandler.TruckHealth = 0.02f;
+		Time.Advance(0.11f);
+		truck.SendMessage("OnTriggerEnter", rock);
+		Assert.Equal(0, DataHandler.TruckHealth);
+		Assert.True(DataHandler.GameOver);
+	}
 }
