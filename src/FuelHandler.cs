@@ -8,7 +8,7 @@ public class FuelHandler : MonoBehaviour {
 	#region Private Members
 	private float mfsmallDrumCapacity = 0.1f;
 	private float mfBigDrumCapacity = 0.3f;
-	private float mfFuelDecreasingFactor;
+	private float mfFuelDecreasingFactor = 0.02f;
 	private CarController mScrCarControllerInstance;
 	private Rigidbody mCar;
 	public bool _FuelOver = false;

@@ -120,4 +120,32 @@ public class JobTests {
 		Assert.Equal(0, DataHandler.TruckHealth);
 		Assert.True(DataHandler.GameOver);
 	}
+
+	[Fact]
+	public void FuelDrainsUntilAnEmptyTankStopsTheTruck() {
+		FuelHandler fuel = Add<FuelHandler>("truck");
+		Rigidbody body = fuel.gameObject.AddComponent<Rigidbody>();
+		fuel.gameObject.SendMessage("Start");
+		Add<PlayAreaManager>("hud").gameObject.SendMessage("Start");
+
+		Time.Advance(0.5f);
+		fuel.gameObject.SendMessage("Update");
+		Assert.Equal(0.99f, DataHandler.RemainingFuel, 4);
+		DataHandler.GamePause = true;
+		fuel.gameObject.SendMessage("Update");
+		Assert.Equal(0.99f, DataHandler.RemainingFuel, 4);
+
+		DataHandler.GamePause = false;
+		DataHandler.RemainingFuel = 0.001f;
+		body.velocity = new Vector3(0.5f, 0, 0);
+		fuel.gameObject.SendMessage("Update");
+		Assert.False(DataHandler.GameOver);
+		body.velocity = new Vector3(0.4f, 0, 0);
+		fuel.gameObject.SendMessage("Update");
+		Assert.True(DataHandler.GameOver);
+		Assert.Equal(0, DataHandler.RemainingFuel);
+
+		fuel.ResetFuel();
+		Assert.Equal(1, DataHandler.RemainingFuel);
+	}
 }
