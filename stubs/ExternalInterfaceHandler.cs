@@ -8,24 +8,15 @@ public enum eEXTERNAL_BackGround_FullAds { Activate, Deactivate }
 public class ExternalInterfaceHandler {
 	public delegate void ExternalResponse(string response);
 
-	private static readonly ExternalInterfaceHandler mInstance = new ExternalInterfaceHandler();
+	public static readonly ExternalInterfaceHandler Instance = new ExternalInterfaceHandler();
 
-	public static ExternalInterfaceHandler Instance {
-		get {
-			return mInstance;
-		}
-	}
+	public eEXTERNAL_BackGround_FullAds ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Activate;
 
-	public eEXTERNAL_BackGround_FullAds ExternalBackGroundAds { get; set; } = eEXTERNAL_BackGround_FullAds.Activate;
-
-	public bool BannerShown { get; set; } = true;
+	public bool BannerShown = true;
 
 	public void SendRequest(eEXTERNAL_REQ_TYPE type, string data, ExternalResponse callback) {
 		if (type == eEXTERNAL_REQ_TYPE.Hide_Banner_Ads) {
 			BannerShown = false;
-		}
-		if (callback != null) {
-			callback(string.Empty);
 		}
 	}
 }

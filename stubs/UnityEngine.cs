@@ -14,8 +14,8 @@ namespace UnityEngine {
 			this.x = x; this.y = y; this.z = z;
 		}
 
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
+		public static readonly Vector3 up = new Vector3(0, 1, 0);
+		public static readonly Vector3 forward = new Vector3(0, 0, 1);
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return a + -b; }
@@ -46,9 +46,7 @@ namespace UnityEngine {
 		public static float time;
 		private static readonly List<(float due, IEnumerator routine)> msWaiting = new List<(float, IEnumerator)>();
 
-		/// <summary>
-		/// The stand-in's own: plays one frame of dt seconds and resumes the coroutines that are due.
-		/// </summary>
+		// The stand-in's own: plays one frame of dt seconds and resumes the coroutines that are due.
 		public static void Advance(float dt) {
 			deltaTime = dt;
 			time += dt;
@@ -92,9 +90,7 @@ namespace UnityEngine {
 
 		public void SetActive(bool value) { activeSelf = value; }
 
-		/// <summary>
-		/// Adds the component and runs its Awake at once.
-		/// </summary>
+		// Adds the component and runs its Awake at once.
 		public T AddComponent<T>() where T : Component, new() {
 			T component = new T();
 			component.gameObject = this;
@@ -107,9 +103,7 @@ namespace UnityEngine {
 			return (T)mComponents.Find(c => c is T);
 		}
 
-		/// <summary>
-		/// Calls the named method, private ones too, on each component that has it.
-		/// </summary>
+		// Calls the named method, private ones too, on each component that has it.
 		public void SendMessage(string methodName, object value = null) {
 			foreach (Component component in mComponents.ToArray()) {
 				Call(component, methodName, value);
@@ -167,20 +161,12 @@ namespace UnityEngine {
 
 	public class Rigidbody : Component {
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 
 		public Vector3 position { get { return transform.position; } }
 
-		// The change lands on the velocity at once, away from the explosion.
-		public void AddExplosionForce(float force, Vector3 explosionPosition, float radius, float upwardsModifier, ForceMode mode) {
-			Vector3 away = position - explosionPosition;
-			float distance = (float)Math.Sqrt(away.x * away.x + away.y * away.y + away.z * away.z);
-			if (distance > 0) {
-				velocity = velocity + away * (force / distance);
-			}
-		}
-
-		public void AddTorque(Vector3 torque, ForceMode mode) { angularVelocity = angularVelocity + torque; }
+		// Only CarDamageHandler.Move, which nothing calls, uses these; with no physics solver they change nothing.
+		public void AddExplosionForce(float force, Vector3 explosionPosition, float radius, float upwardsModifier, ForceMode mode) { }
+		public void AddTorque(Vector3 torque, ForceMode mode) { }
 	}
 
 	public class GUIText : Behaviour {
@@ -199,10 +185,8 @@ namespace UnityEngine {
 	}
 
 	public static class Physics {
-		/// <summary>
-		/// The nearest active box collider on a layer in the mask, within maxDistance below the origin.
-		/// Plain: the scripts only cast straight down, so the ray is taken as pointing down.
-		/// </summary>
+		// The nearest active box collider on a layer in the mask within maxDistance. Plain: the scripts
+		// only cast straight down, so the ray is taken as pointing down.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) {
 			hitInfo = new RaycastHit();
 			float nearest = float.PositiveInfinity;
