@@ -47,6 +47,7 @@ public class CarDamageHandler : MonoBehaviour {
 	void Start () {
 		mScrCarControllerInstance = CarController.Inctance;
 		mfDamageFactor = mfResistanceFactor;
+		Instance = this;
 	}
 
 	void OnTriggerEnter(Collider other)  {

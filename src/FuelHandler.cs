@@ -27,6 +27,7 @@ public class FuelHandler : MonoBehaviour {
 	void Start () {
 		mScrCarControllerInstance = CarController.Inctance;
 		mCar = rigidbody;
+		Instance = this;
 	}
 
 	// Update is called once per frame

@@ -63,6 +63,7 @@ public class ScoreHandler : MonoBehaviour {
         mfPrevPosition = mfStartPosition;
         mScrCarControllerInstance = CarController.Inctance;
         mfSpeed = 1 / mfTimeForMinToMax;
+        Instance = this;
     }
 
 

@@ -50,9 +50,9 @@ public class JobTests {
 		Assert.Equal("1", hud._StarText.text);
 
 		DataHandler.GameOver = true;
-		BoxCollider late = Add<BoxCollider>("late star");
-		catcher.SendMessage("OnTriggerEnter", late);
-		Assert.True(late.gameObject.activeSelf);
+		star.gameObject.SetActive(true);
+		catcher.SendMessage("OnTriggerEnter", star);
+		Assert.True(star.gameObject.activeSelf);
 		Assert.Equal("1", hud._StarText.text);
 	}
 
@@ -62,6 +62,7 @@ public class JobTests {
 		hud._ScoreText = hud.gameObject.AddComponent<GUIText>();
 		ScoreHandler score = Add<ScoreHandler>("truck", new Vector3(10, 0, 0));
 		score.gameObject.SendMessage("Start");
+		Assert.NotNull(ScoreHandler.Instance);
 
 		score.transform.position = new Vector3(60, 0, 0);
 		score.gameObject.SendMessage("Update");
@@ -104,6 +105,7 @@ public class JobTests {
 		GameObject truck = Add<CarDamageHandler>("truck").gameObject;
 		BoxCollider rock = Add<BoxCollider>("rock");
 		truck.SendMessage("Start");
+		Assert.NotNull(CarDamageHandler.Instance);
 
 		truck.SendMessage("OnTriggerEnter", rock);
 		Time.Advance(0.05f);
@@ -145,7 +147,8 @@ public class JobTests {
 		Assert.True(DataHandler.GameOver);
 		Assert.Equal(0, DataHandler.RemainingFuel);
 
-		fuel.ResetFuel();
+		Assert.NotNull(FuelHandler.Instance);
+		FuelHandler.Instance.ResetFuel();
 		Assert.Equal(1, DataHandler.RemainingFuel);
 	}
 }
