@@ -33,8 +33,9 @@ public static class Program {
 		GameObject collector = Make("StarCollector", 0, 1);
 		collector.AddComponent<CollectableDetector>();
 
-		GameObject wheel = Make("Wheel", 0, 0.6f);
-		WheelCollider wheelCollider = wheel.AddComponent<WheelCollider>();
+		// As in a level, the collider stays apart from the wheel that the controller moves.
+		GameObject wheel = Make("Wheel", 0, 0);
+		WheelCollider wheelCollider = Make("WheelCollider", 0, 0.6f).AddComponent<WheelCollider>();
 		wheelCollider.radius = 0.5f;
 		wheelCollider.suspensionDistance = 0.3f;
 		wheelCollider.rpm = 200;
