@@ -4,7 +4,7 @@ public class CarController : MonoBehaviour {
 
 	private static CarController mScrCarControllerInstance = null;
 
-	public static CarController Inctance {
+	public static CarController Instance {
 		get {
 			return mScrCarControllerInstance;
 		}

@@ -45,7 +45,7 @@ public class CarDamageHandler : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		mScrCarControllerInstance = CarController.Inctance;
+		mScrCarControllerInstance = CarController.Instance;
 		mfDamageFactor = mfResistanceFactor;
 		Instance = this;
 	}

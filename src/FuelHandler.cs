@@ -25,7 +25,7 @@ public class FuelHandler : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		mScrCarControllerInstance = CarController.Inctance;
+		mScrCarControllerInstance = CarController.Instance;
 		mCar = rigidbody;
 		Instance = this;
 	}

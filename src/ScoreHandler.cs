@@ -61,7 +61,7 @@ public class ScoreHandler : MonoBehaviour {
         mfStartPosition = _Car.position.x;
         //firat PrevPos is Start Pos
         mfPrevPosition = mfStartPosition;
-        mScrCarControllerInstance = CarController.Inctance;
+        mScrCarControllerInstance = CarController.Instance;
         mfSpeed = 1 / mfTimeForMinToMax;
         Instance = this;
     }
