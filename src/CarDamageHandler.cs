@@ -16,7 +16,7 @@ public class CarDamageHandler : MonoBehaviour {
 	private float mfHealImprovementFactor = 0.01f;
 	private float mfDamageFactor;
 	private CarController mScrCarControllerInstance;
-	private bool mbCollsion;
+	private bool mbCollision;
 	private bool mbRestart;
 	private int micoinCount;
 

@@ -6,7 +6,7 @@ public class FuelHandler : MonoBehaviour {
 	#endregion
 
 	#region Private Members
-	private float mfsmallDrumCapacity = 0.1f;
+	private float mfSmallDrumCapacity = 0.1f;
 	private float mfBigDrumCapacity = 0.3f;
 	private float mfFuelDecreasingFactor = 0.02f;
 	private CarController mScrCarControllerInstance;
@@ -17,7 +17,7 @@ public class FuelHandler : MonoBehaviour {
 
 	#region Public Properties
 
-	private static FuelHandler mScrFueHandlerInstance = null;
+	private static FuelHandler mScrFuelHandlerInstance = null;
 
 
 	#endregion
@@ -56,12 +56,12 @@ public class FuelHandler : MonoBehaviour {
 
 	public static FuelHandler Instance {
 		get {
-			return mScrFueHandlerInstance;
+			return mScrFuelHandlerInstance;
 		}
 		set {
 			// First assigned instance wins; later ones are ignored.
-			if(mScrFueHandlerInstance == null) {
-				mScrFueHandlerInstance = value;
+			if(mScrFuelHandlerInstance == null) {
+				mScrFuelHandlerInstance = value;
 			}
 		}
 	}

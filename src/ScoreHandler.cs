@@ -17,9 +17,9 @@ public class ScoreHandler : MonoBehaviour {
 
 
     //Score Multplier
-    private float mfMaxScoreMultplier = 1f;
-    private float mfCurScoreMultplier = 1f;
-    private float mfMultplierDistance = 100f;
+    private float mfMaxScoreMultiplier = 1f;
+    private float mfCurScoreMultiplier = 1f;
+    private float mfMultiplierDistance = 100f;
     //Running time for Max MUltplier
     private float mfTimeForMinToMax;
     private float mfSpeed;
@@ -73,19 +73,19 @@ public class ScoreHandler : MonoBehaviour {
             return;
         }
         //calculate Score Multplier
-        mfCurScoreMultplier = (int)Mathf.MoveTowards(mfCurScoreMultplier, mfMaxScoreMultplier, mfSpeed *  Time.deltaTime);
-        DistanceCalculater();
+        mfCurScoreMultiplier = (int)Mathf.MoveTowards(mfCurScoreMultiplier, mfMaxScoreMultiplier, mfSpeed *  Time.deltaTime);
+        CalculateDistance();
     }
 
     ///Calculate Distance travel automaticaly in view port
-    void DistanceCalculater() {
+    void CalculateDistance() {
         // Score only moves while the car is at or past its furthest x; reversing leaves it
         // unchanged. Distance is measured from the start, so driving back over ground is not
         // counted twice. Example: start 10, x 60, multiplier 1 gives 50.
         if (mfPrevPosition <= _Car.position.x) {
             mfDistanceTravel = _Car.position.x - mfStartPosition;
             mfPrevPosition = _Car.position.x;
-            miScore = (int)(mfDistanceTravel * mfCurScoreMultplier) ;
+            miScore = (int)(mfDistanceTravel * mfCurScoreMultiplier) ;
 
             if (PlayAreaManager.Instance != null){
                 PlayAreaManager.Instance.UpdateScore(miScore, false);
@@ -100,6 +100,6 @@ public class ScoreHandler : MonoBehaviour {
         //Reset dist variable
         mfStartPosition = _Car.position.x;
         mfPrevPosition = mfStartPosition;
-        mfCurScoreMultplier = 1;
+        mfCurScoreMultiplier = 1;
     }
 }
