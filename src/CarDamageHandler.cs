@@ -89,9 +89,8 @@ public class CarDamageHandler : MonoBehaviour {
 			i++;
 		}
 		rigidbody.AddExplosionForce(8, rigidbody.position, 0, 0, ForceMode.VelocityChange);	
-		// Random.Range with int bounds excludes the upper bound, so rand is 0 or 1.
-		int rand = Random.Range(0,2);
-		if(rand == 0) {
+		// Random.Range with int bounds excludes the upper bound, so it gives 0 or 1.
+		if(Random.Range(0,2) == 0) {
 			rigidbody.AddTorque(Vector3.forward*60, ForceMode.VelocityChange);
 		}
 		yield return null;
