@@ -1,14 +1,14 @@
 using UnityEngine;
 
-//This class calculates the Total score by taking Distance travel in view port multiply  by score multplier
-//Score multplier increases as time passing
+//This class calculates the Total score by taking Distance travel in view port multiplied by score multiplier
+//Score multiplier increases as time passes
 public class ScoreHandler : MonoBehaviour {
 
 
     public Transform _Car;
     public GUIText _DistanceTravelText;
 
-    //Distance trvel by player
+    //Distance travel by player
     private float mfDistanceTravel;
     private float mfStartPosition;
     private float mfPrevPosition;
@@ -16,11 +16,11 @@ public class ScoreHandler : MonoBehaviour {
 
 
 
-    //Score Multplier
+    //Score Multiplier
     private float mfMaxScoreMultiplier = 1f;
     private float mfCurScoreMultiplier = 1f;
     private float mfMultiplierDistance = 100f;
-    //Running time for Max MUltplier
+    //Running time for Max Multiplier
     private float mfTimeForMinToMax;
     private float mfSpeed;
 
@@ -59,7 +59,7 @@ public class ScoreHandler : MonoBehaviour {
         // Replaces any inspector value, so this script must sit on the car itself.
         _Car = this.transform;
         mfStartPosition = _Car.position.x;
-        //firat PrevPos is Start Pos
+        //first PrevPos is Start Pos
         mfPrevPosition = mfStartPosition;
         mScrCarControllerInstance = CarController.Instance;
         mfSpeed = 1 / mfTimeForMinToMax;
@@ -72,7 +72,7 @@ public class ScoreHandler : MonoBehaviour {
         if (DataHandler.GamePause){
             return;
         }
-        //calculate Score Multplier
+        //calculate Score Multiplier
         mfCurScoreMultiplier = (int)Mathf.MoveTowards(mfCurScoreMultiplier, mfMaxScoreMultiplier, mfSpeed *  Time.deltaTime);
         CalculateDistance();
     }
