@@ -4,9 +4,9 @@ using Xunit;
 // DataHandler and the engine's clock are static: each test sets them afresh, one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests {
+public class GameTests {
 
-	public JobTests() {
+	public GameTests() {
 		DataHandler.TruckHealth = 1;
 		DataHandler.RemainingFuel = 1;
 		DataHandler.StartFuelDraining = false;
